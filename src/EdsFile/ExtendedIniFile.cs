@@ -102,7 +102,7 @@ namespace PELTELOR.ElreVia.EdsFiles
         {
             if (string.IsNullOrEmpty(s)) return s;
             s = s.Trim();
-            if((s.StartsWith("'") && s.EndsWith("'")) || (s.StartsWith("\"") && s.EndsWith("\"")))
+            if(s.Length > 1 && ((s.StartsWith("'") && s.EndsWith("'")) || (s.StartsWith("\"") && s.EndsWith("\""))))
             {
                 s = s.Substring(1, s.Length - 2);
             }

@@ -74,7 +74,7 @@ namespace PELTELOR.ElreVia.EdsFiles
                 {
                     value = true;
                 }
-                return true;
+                return tmpValue <= 1;
             }
             return false;
         }
